@@ -104,10 +104,8 @@ namespace ZC50018
             }
             else if (Command == "断点数")
             {
-                // Append rather than AppendLine is used for the first two sentences, so they run
-                // together with the next line without a break.
-                s.Append("断点数：投注结果中相邻两位3、1、0的变化次数。如投注结果 03310330333031 的最大号码值为9。加入容错后更可对设定错误进行有效避免。");
-                s.Append("断点数，整条折线上连接两个不同数值点的线段的条数。例如：1133110033011这一注有6个断 点，3333111100000有2个断点，当设置4≤断点数≤12时，1133110033011注将被保留，3333111100000注则被滤除。");
+                s.AppendLine("断点数：投注结果中相邻两位3、1、0的变化次数。如投注结果 03310330333031 的最大号码值为9。加入容错后更可对设定错误进行有效避免。");
+                s.AppendLine("断点数，整条折线上连接两个不同数值点的线段的条数。例如：1133110033011这一注有6个断 点，3333111100000有2个断点，当设置4≤断点数≤12时，1133110033011注将被保留，3333111100000注则被滤除。");
                 s.AppendLine("断点数在过滤一些连胜、连平、连负的场次分配很不合理的垃圾注时特别管用。例如出现3333330000111这样的注时，由于其只有3个断点，与通常情况有一定的差异（即特殊了），而且胜平负的比例与分配又十分不合理，这时用断点数过滤，比如断点数的范围圈定为5~10之间，那么就可以把这样特别的中奖 几率相当小的投注给过滤掉，避免自己资金的浪费。");
                 s.AppendLine("\n断点数范围：5～12");
                 s.AppendLine("建议断点数取值范围：4～10");
@@ -302,5 +300,46 @@ namespace ZC50018
 
             return code;
         }
+    }
+
+    /// <summary>
+    /// Base class of the lottery workers.
+    /// </summary>
+    public class XLottery
+    {
+    }
+
+    /// <summary>
+    /// Compares two result lines position by position.
+    /// </summary>
+    public class XCompare
+    {
+        /// <summary>
+        /// Returns the number of positions at which the two lines hold the same character, so a
+        /// line scores 14 against itself.
+        /// </summary>
+        public int Execute(string Code1, string Code2)
+        {
+            int Same = 0;
+            for (int i = 0; i < Code1.Length && i < Code2.Length; i++)
+                if (Code1[i] == Code2[i]) Same++;
+            return Same;
+        }
+    }
+
+    /// <summary>
+    /// The first stage of XCompressThread.Execute: the caller's rule that a line must pass.
+    /// </summary>
+    public abstract class XFilter
+    {
+        public abstract bool Execute(string Code);
+    }
+
+    /// <summary>
+    /// The optional second stage of XCompressThread.Execute, called with 0 as its second argument.
+    /// </summary>
+    public abstract class XSuper
+    {
+        public abstract bool Execute(string Code, int Flag);
     }
 }
