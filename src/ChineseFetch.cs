@@ -320,7 +320,7 @@ namespace ZC50018
                 {
                     string pureText = line.Trim();
                     if (pureText.StartsWith("http://")) continue;
-                    if (pureText.StartsWith("mailto://")) continue;
+                    if (pureText.StartsWith("mailto:")) continue;
                     if (pureText.StartsWith("www.")) continue;
 
                     // A numbered line starts on a new line unless the last non-numbered line ended
