@@ -723,7 +723,7 @@ namespace ZC50018
             cSource = RemoveObject(cSource);
 
             // 去除完冗余（无用）字符后输出
-            _cMemo = PublishMemo(FetchContent(cSource).ToString());
+            _cMemo = PublishMemo(FetchContent(cSource));
         }
 
         #endregion
