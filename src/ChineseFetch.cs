@@ -661,27 +661,27 @@ namespace ZC50018
                 for (int i = 0; i < oParagraph.Count; i++)
                 {
                     string cPara = ((string)oParagraph[i]);
-                    string[] cPara2 = cPara.Split(',');
-                    string cSentence = inputString.Substring(Int32.Parse(cPara2[0]), Int32.Parse(cPara2[1]));
-                    string cContent2 = PureChinese(RemoveTags(RemoveHref(cSentence)));
-                    int iLength2 = cContent2.Length;
+                    string[] cParaBounds = cPara.Split(',');
+                    string cSentence = inputString.Substring(Int32.Parse(cParaBounds[0]), Int32.Parse(cParaBounds[1]));
+                    string cTextOutsideLinks = PureChinese(RemoveTags(RemoveHref(cSentence)));
+                    int iLengthOutsideLinks = cTextOutsideLinks.Length;
                     // Short blocks that mention a source or an editor are treated as credit lines
                     // and get length zero, so the check below always drops them.
-                    if (cContent2.Length < 128)
+                    if (cTextOutsideLinks.Length < 128)
                     {
-                        if (cContent2.Contains("来源") || cContent2.Contains("编辑"))
+                        if (cTextOutsideLinks.Contains("来源") || cTextOutsideLinks.Contains("编辑"))
                         {
-                            iLength2 = 0;
+                            iLengthOutsideLinks = 0;
                         }
                     }
 
-                    string cContent3 = PureChinese(RemoveTags(cSentence));
-                    int iLength3 = cContent3.Length;
+                    string cTextAll = PureChinese(RemoveTags(cSentence));
+                    int iLengthAll = cTextAll.Length;
                     // A block is blanked when it has no Chinese text outside links, or when links
                     // hold more than a third of its Chinese characters. With 100 characters in all
                     // and 40 inside links, 60 * 3 = 180 < 200, so the block is dropped.
-                    if (iLength2 < 1 || iLength2 * 3 < iLength3 * 2)
-                        cContent = TagReplace(cContent, Int32.Parse(cPara2[0]) - iBegin, Int32.Parse(cPara2[1]));
+                    if (iLengthOutsideLinks < 1 || iLengthOutsideLinks * 3 < iLengthAll * 2)
+                        cContent = TagReplace(cContent, Int32.Parse(cParaBounds[0]) - iBegin, Int32.Parse(cParaBounds[1]));
                 }
             }
 
