@@ -33,7 +33,7 @@ namespace ZC50018
 
         #endregion
 
-        #region DBC and SBC
+        #region Chinese text
 
         // 去掉所有非中文字符
         private string PureChinese(string inputString)
